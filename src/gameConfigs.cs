@@ -1,0 +1,3 @@
+public class gameConfigs {
+    public static bool ForMobile = true;
+}
