@@ -78,11 +78,23 @@ public class GSConfig : MonoBehaviour {
 
     }
 
+    void OnEnable() {
+        GPGManager.authenticationSucceededEvent += authenticationSucceededEvent;
+        GPGManager.authenticationFailedEvent += HandleAuthenticationFailedEvent;
+    }
+
     void OnDisable() {
+        GPGManager.authenticationSucceededEvent -= authenticationSucceededEvent;
+        GPGManager.authenticationFailedEvent -= HandleAuthenticationFailedEvent;
     }
 
     void authenticationSucceededEvent(string param) {
         isSignG = true;
+        // Opens the screen that was asked for while signed out; showing it clears its flag.
+        if (GameConfigs2015.ShowAchievementsOnSignIn)
+            ShowAchievements();
+        if (GameConfigs2015.ShowLeaderBoardsOnSignIn)
+            ShowLeaderBoard();
     }
 
     void HandleAuthenticationFailedEvent(string param) {

@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Linq;
 using Prime31;
@@ -7,19 +8,26 @@ using Xunit;
 // The stand-ins keep static state, so the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class GameTests {
+public class GameTests : IDisposable {
+    GameObject host = new GameObject();
+
     public GameTests() {
         PlayerPrefs.DeleteAll();
         PlayGameServices.calls.Clear();
         PlayGameServices.signedIn = false;
         PlayGameServices.signInFails = false;
         GSConfig.objCollectList = new int[18];
+        GSConfig.isSignG = false;
+        GameConfigs2015.ShowAchievementsOnSignIn = false;
+        host.AddComponent<GSConfig>();
+    }
+
+    public void Dispose() {
+        host.SendMessage("OnDisable");
     }
 
     [Fact]
     public void StartSavesTheZeroCountsWhenNothingIsSavedAndLoadsASavedArray() {
-        GameObject host = new GameObject();
-        host.AddComponent<GSConfig>();
         host.SendMessage("Start");
         Assert.Equal(new int[18], PlayerPrefsX.GetIntArray("objCollectedCount"));
 
@@ -33,6 +41,31 @@ public class GameTests {
     public void PushLeaderBoardScoreSubmitsToTheLeaderBoard() {
         GSConfig.PushLeaderBoardScore(1234);
         Assert.Equal(new[] { "submitScore(" + GSConfig.LeaderBoardID + ", 1234, \"\")" }, PlayGameServices.calls);
+    }
+
+    [Fact]
+    public void ShowAchievementsSignedOutSignsInThenOpensTheScreen() {
+        GSConfig.ShowAchievements();
+        Assert.Equal(new[] { "authenticate()", "showAchievements()" }, PlayGameServices.calls);
+        Assert.False(GameConfigs2015.ShowAchievementsOnSignIn);
+        Assert.True(GSConfig.isSignG);
+    }
+
+    [Fact]
+    public void AFailedSignInOpensNothingAndKeepsTheFlag() {
+        PlayGameServices.signInFails = true;
+        GSConfig.isSignG = true;
+        GSConfig.ShowAchievements();
+        Assert.Equal(new[] { "authenticate()" }, PlayGameServices.calls);
+        Assert.True(GameConfigs2015.ShowAchievementsOnSignIn);
+        Assert.False(GSConfig.isSignG);
+    }
+
+    [Fact]
+    public void ShowLeaderBoardSignedInOpensAtOnce() {
+        PlayGameServices.signedIn = true;
+        GSConfig.ShowLeaderBoard();
+        Assert.Equal(new[] { "showLeaderboard(" + GSConfig.LeaderBoardID + ")" }, PlayGameServices.calls);
     }
 
     [Theory]
