@@ -115,9 +115,13 @@ public class GSConfig : MonoBehaviour {
 
     public static void CheckAchievments()
     {
-        // Only level achievements are checked, and only on mobile builds.
+        // All five checks, levels and collection counts, run only on mobile builds.
         if (gameConfigs.ForMobile) {
             checkLevelsBasedAchievements();
+            checkPowerUpAchievements();
+            checkUseBoostersAchievements();
+            checkBlockersAchievements();
+            checkResqueAndBlockersAchievements();
         }
         
     }

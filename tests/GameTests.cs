@@ -44,6 +44,21 @@ public class GameTests : IDisposable {
     }
 
     [Fact]
+    public void CheckAchievmentsUnlocksExactlyTheThresholdsMet() {
+        GSConfig.CheckAchievments();
+        Assert.Empty(PlayGameServices.calls);
+
+        PlayerPrefs.SetString(StoreManager.levelsUnlockedStr, "40");
+        GSConfig.objCollectList[0] = 50;
+        GSConfig.objCollectList[5] = 1;
+        GSConfig.objCollectList[10] = 50;
+        GSConfig.objCollectList[14] = 10;
+        GSConfig.CheckAchievments();
+        Assert.Equal(new[] { 5, 6, 7, 8, 0, 15, 20, 27, 28 }.Select(i => "unlockAchievement(" + GSConfig.Achievements[i] + ", True)"),
+            PlayGameServices.calls);
+    }
+
+    [Fact]
     public void ShowAchievementsSignedOutSignsInThenOpensTheScreen() {
         GSConfig.ShowAchievements();
         Assert.Equal(new[] { "authenticate()", "showAchievements()" }, PlayGameServices.calls);
